@@ -10,6 +10,7 @@ namespace ASP
     /// the lab's contact details and menu, the page body, the footer and the common scripts, in
     /// that order.
     /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/_Layout.cshtml")]
     public class _Page_Views__Layout_cshtml : WebViewPage<object>
     {
         /// <summary>

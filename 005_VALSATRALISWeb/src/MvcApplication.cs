@@ -12,6 +12,7 @@ namespace VALSATRA.LISWeb
             WebApiConfig.Register(GlobalConfiguration.Configuration);
             FilterConfig.RegisterGlobalFilters(GlobalFilters.Filters);
             RouteConfig.RegisterRoutes(RouteTable.Routes);
+            CompiledViewEngine.Register(ViewEngines.Engines);
         }
     }
 }

@@ -10,6 +10,7 @@ namespace ASP {
     using System.Web.UI;
     using System.Web.WebPages;
     
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Home/Index.cshtml")]
     public class _Page_Views_Home_Index_cshtml : System.Web.Mvc.WebViewPage<dynamic> {
 
         #line hidden

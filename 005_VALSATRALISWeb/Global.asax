@@ -1,0 +1,1 @@
+<%@ Application Inherits="VALSATRA.LISWeb.MvcApplication" Language="C#" %>
