@@ -35,13 +35,10 @@ fi
 stop
 mkdir -p "$RUN/tmp"
 
-rm -f "$RUN/Solnefen_web.db"
-if false; then
 nohup dotnet "$ROOT/stubs/SqlServer/bin/SqlServer.dll" "$SITE/App_Data/Solnefen_web.sql" "$RUN/Solnefen_web.db" 1433 \
     >"$RUN/sqlserver.log" 2>&1 &
 echo $! >"$RUN/sqlserver.pid"
 wait_port 1433 sqlserver
-fi
 
 MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:9000 /printlog=true \
     >"$RUN/fastcgi.log" 2>&1 &

@@ -1,0 +1,66 @@
+// Example of APIResult.Entity as the API that writes results uses it: with the parameterless
+// context (connection from appsettings.json) it saves a patient, a result and that result's PDF,
+// then reads the patient back with results and PDFs.
+// Usage: dotnet run --project APIResult.Entity.Example -- <report.pdf> [code] [year of birth]
+using APIResult.Entity;
+using Microsoft.EntityFrameworkCore;
+
+var pdfPath = args[0];
+var code = args.Length > 1 ? args[1] : DateTime.Now.ToString("HHmmss");
+var year = args.Length > 2 ? int.Parse(args[2]) : 1990;
+var sampleId = $"{DateTime.Today:ddMMyy}-{code}";
+
+using (var context = new Solnefen_webContext())
+{
+    context.TbBenhnhans.Add(new TbBenhnhan
+    {
+        Sampleid = sampleId,
+        Mabenhnhan = "BN" + code,
+        Tenbenhnhan = "Nguyễn Văn Bình",
+        Namsinh = year,
+        Gioitinh = "Nam",
+        Diachi = "12 Lê Lợi, Quận 1",
+        Tenbacsi = "BS. Trần Thị Hoa",
+        Chandoan = "Khám sức khỏe",
+        Tennoichidinh = "Khoa Khám bệnh",
+        Tendoituong = "Dịch vụ",
+        Ngaychidinh = DateTime.Today,
+        Intime = DateTime.Now
+    });
+    context.SaveChanges();
+
+    context.TbKetquas.Add(new TbKetqua
+    {
+        Sampleid = sampleId,
+        Maxetnghiem = "GLU",
+        Tenxetnghiem = "Glucose",
+        Ketqua = "7.8",
+        Chisobinhthong = "3.9 - 6.4",
+        Donvi = "mmol/L",
+        Batthuong = true,
+        Tennhomxn = "Sinh hóa",
+        Thutunhomxn = 1,
+        Thutusapxep = 1,
+        Ttxn = 1,
+        TbKetquapdfs = { new TbKetquapdf { Pdfname = Path.GetFileNameWithoutExtension(pdfPath), Pdfresult = File.ReadAllBytes(pdfPath) } }
+    });
+    context.SaveChanges();
+}
+
+using (var context = new Solnefen_webContext())
+{
+    var patient = context.TbBenhnhans
+        .Include(b => b.TbKetquas).ThenInclude(k => k.TbKetquapdfs)
+        .Single(b => b.Sampleid == sampleId);
+    Console.WriteLine($"{patient.Sampleid} {patient.Tenbenhnhan} {patient.Namsinh} dateinsert {patient.Dateinsert:yyyy-MM-dd HH:mm:ss}");
+    foreach (var result in patient.TbKetquas)
+    {
+        Console.WriteLine($"  {result.Maxetnghiem} {result.Tenxetnghiem} = {result.Ketqua} {result.Donvi} fontsize {result.Fontsize} dateinsert {result.Dateinsert:yyyy-MM-dd HH:mm:ss}");
+        foreach (var pdf in result.TbKetquapdfs)
+        {
+            Console.WriteLine($"    PDF id {pdf.Id} {pdf.Pdfname}.pdf {pdf.Pdfresult.Length} bytes");
+        }
+    }
+
+    Console.WriteLine($"Site: http://127.0.0.1:8080/ket-qua-xet-nghiem/{DateTime.Today:dd-MM-yyyy}/{code}/{year}");
+}
