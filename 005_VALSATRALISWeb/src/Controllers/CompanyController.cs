@@ -26,7 +26,7 @@ namespace VALSATRA.LISWeb.Controllers
         }
         public ActionResult ContactUs()
         {
-            ViewBag.Title = "DEMO CLINIC - Liên Hệ";
+            ViewBag.ShortTitle = "DEMO CLINIC - Liên Hệ";
             return View("~/Views/Company/ContactUs.cshtml");
         }
 
