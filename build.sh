@@ -1,0 +1,31 @@
+#!/usr/bin/env bash
+# Installs what the project needs (Debian's Mono, fastcgi-mono-server4 and nginx; the browser
+# scripts from npm; NuGet packages), builds every part, then starts the site with ./start.sh and
+# runs all tests against it. "./build.sh build" stops after the build.
+set -euo pipefail
+cd "$(dirname "$0")"
+
+missing=""
+for package in mono-complete mono-fastcgi-server4 nginx; do
+    dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"
+done
+if [ -n "$missing" ]; then
+    apt-get update
+    DEBIAN_FRONTEND=noninteractive apt-get install -y $missing
+fi
+
+npm ci --no-audit --no-fund
+scripts=005_VALSATRALISWeb/Content/Styles/js
+mkdir -p "$scripts"
+cp node_modules/jquery/dist/jquery.min.js "$scripts/jquery-1.11.1.min.js"
+cp node_modules/jquery-ui-dist/jquery-ui.js node_modules/magnific-popup/dist/jquery.magnific-popup.js stubs/move-top.js "$scripts/"
+
+dotnet build VALSATRA.slnx
+
+if [ "${1:-}" = "build" ]; then
+    exit 0
+fi
+
+./start.sh
+trap './start.sh stop' EXIT
+dotnet test VALSATRA.slnx --no-build
