@@ -1,12 +1,12 @@
 #!/usr/bin/env bash
-# Installs what the project needs (Debian's Mono, fastcgi-mono-server4 and nginx; the browser
-# scripts from npm; NuGet packages), builds every part, then starts the site with ./start.sh and
-# runs all tests against it. "./build.sh build" stops after the build.
+# Installs what the project needs (Debian's Mono, fastcgi-mono-server4, nginx and chromium; the
+# browser scripts and playwright-core from npm; NuGet packages), builds every part, then starts
+# the site with ./start.sh and runs all tests against it. "./build.sh build" stops after the build.
 set -euo pipefail
 cd "$(dirname "$0")"
 
 missing=""
-for package in mono-complete mono-fastcgi-server4 nginx; do
+for package in mono-complete mono-fastcgi-server4 nginx chromium; do
     dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"
 done
 if [ -n "$missing" ]; then
@@ -29,3 +29,4 @@ fi
 ./start.sh
 trap './start.sh stop' EXIT
 dotnet test VALSATRA.slnx --no-build
+node --test tests/browser/

@@ -2,7 +2,10 @@ using System.Net;
 
 namespace VALSATRA.Tests;
 
-/// <summary>The site's jobs through the running site on http://127.0.0.1:8080/.</summary>
+/// <summary>
+/// The site's jobs through the running site on http://127.0.0.1:8080/; the home page is tested in a
+/// browser, tests/browser.
+/// </summary>
 public class SiteTests
 {
     public static readonly HttpClient Client = new(new HttpClientHandler { AllowAutoRedirect = false })
@@ -18,23 +21,6 @@ public class SiteTests
     }
 
     private static string LookupPath(string code, int year) => $"ket-qua-xet-nghiem/{Samples.TestDate:dd-MM-yyyy}/{code}/{year}";
-
-    [Fact]
-    public async Task Home_ShowsLayoutAndLookupForm_WithTheScriptsItLoads()
-    {
-        var page = await Page("");
-
-        Assert.Contains("<h1>DEMO CLINIC</h1>", page);
-        Assert.Contains("12 Đường Số 3, Phường 4, Quận 5, TP. Hồ Chí Minh", page);
-        Assert.Contains("<b>Hotline (Zalo):</b> 0909 000 111", page);
-        Assert.Contains("title=\"DEMO CLINIC - Giới thiệu\">Giới thiệu</a>", page);
-        Assert.Contains("<input id=\"txtTestingCode\" type=\"text\" class=\"text\" value=\"Mã số xét nghiệm\"", page);
-        Assert.Contains("var url = '/ket-qua-xet-nghiem/' + formattedTestDate + '/' + testCode + '/' + age;", page);
-        foreach (var script in new[] { "jquery-1.11.1.min.js", "jquery-ui.js", "jquery.magnific-popup.js", "move-top.js" })
-        {
-            Assert.Equal(HttpStatusCode.OK, (await Client.GetAsync("Content/Styles/js/" + script)).StatusCode);
-        }
-    }
 
     [Fact]
     public async Task Lookup_ShowsPatientAndTestsInGroupOrder_WithAbnormalBoldAndPdfLink()
