@@ -30,10 +30,11 @@ namespace VALSATRA.Authorization.Tests
         [Fact]
         public void LocalSystemInformation_SavedToRegistry_IsReadBack()
         {
+            var information = ProductionKey.GetLocalSystemInformation();
             ProductionKey.GetLocalSystemInformationFromRegistry();
-            ProductionKey.SaveNewLocalSystemInfoToRegistry(OtherMachine);
+            ProductionKey.SaveNewLocalSystemInfoToRegistry(information);
 
-            Assert.Equal(OtherMachine, ProductionKey.GetLocalSystemInformationFromRegistry());
+            Assert.Equal(information, ProductionKey.GetLocalSystemInformationFromRegistry());
         }
 
         [Fact]
