@@ -196,8 +196,6 @@ public sealed class Database
         null => DBNull.Value,
         bool b => b ? 1L : 0L,
         DateTime d => d.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture),
-        decimal m => (double)m,
-        Guid g => g.ToString(),
         _ => value
     };
 

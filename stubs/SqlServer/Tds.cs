@@ -114,35 +114,11 @@ public sealed class TdsReader
             case 0x3B: return (double)BinaryPrimitives.ReadSingleLittleEndian(Take(4));
             case 0x3E: return BinaryPrimitives.ReadDoubleLittleEndian(Take(8));
             case 0x3D: return DateTimeValue(Take(8));
-            case 0x24: case 0x26: case 0x68: case 0x6D: case 0x6F:
+            case 0x26: case 0x68: case 0x6D: case 0x6F:
             {
                 Byte();
                 var length = Byte();
                 return length == 0 ? null : FixedValue(type, Take(length));
-            }
-            case 0x6A: case 0x6C:
-            {
-                Byte();
-                Byte();
-                var scale = Byte();
-                var length = Byte();
-                if (length == 0) return null;
-                var negative = Byte() == 0;
-                var magnitude = new System.Numerics.BigInteger(Take(length - 1), isUnsigned: true);
-                var value = (decimal)magnitude / (decimal)Math.Pow(10, scale);
-                return negative ? -value : value;
-            }
-            case 0x28: case 0x2A:
-            {
-                var scale = type == 0x2A ? Byte() : (byte)0;
-                var length = Byte();
-                if (length == 0) return null;
-                var data = Take(length);
-                var timeLength = length - 3;
-                var date = new DateTime(1, 1, 1).AddDays(data[timeLength] | data[timeLength + 1] << 8 | data[timeLength + 2] << 16);
-                long time = 0;
-                for (var i = timeLength - 1; i >= 0; i--) time = time << 8 | data[i];
-                return date.AddTicks(time * (long)Math.Pow(10, 7 - scale));
             }
             case 0xA5: case 0xAD: case 0xA7: case 0xAF: case 0xE7: case 0xEF:
             {
@@ -192,7 +168,6 @@ public sealed class TdsReader
 
     private static object FixedValue(byte type, ReadOnlySpan<byte> data) => type switch
     {
-        0x24 => new Guid(data),
         0x68 => data[0] != 0,
         0x6D => data.Length == 4 ? BinaryPrimitives.ReadSingleLittleEndian(data) : BinaryPrimitives.ReadDoubleLittleEndian(data),
         0x6F => DateTimeValue(data),
