@@ -22,7 +22,7 @@ namespace VALSATRA.Authorization.Example
             Console.WriteLine("Registry after save: " + ProductionKey.GetLocalSystemInformationFromRegistry());
 
             var otherSystemInfo = args.Length > 0 ? args[0] : string.Empty;
-            if (otherSystemInfo.Length == 0 || otherSystemInfo == localSystemInfo)
+            if (otherSystemInfo.Length == 0 || otherSystemInfo.Split('*')[0] == localSystemInfo)
             {
                 Console.WriteLine("Keys are made only for another machine's information.");
                 return 1;

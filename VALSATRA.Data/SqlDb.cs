@@ -17,14 +17,9 @@ namespace VALSATRA.Data
             using (var command = new SqlCommand(commandText, connection) { CommandType = commandType })
             using (var adapter = new SqlDataAdapter(command))
             {
-                if (commandParameters != null)
-                {
-                    command.Parameters.AddRange(commandParameters);
-                }
-
+                command.Parameters.AddRange(commandParameters);
                 var dataSet = new DataSet();
                 adapter.Fill(dataSet);
-                command.Parameters.Clear();
                 return dataSet;
             }
         }

@@ -61,7 +61,7 @@ GO
 -- One row per result of the sample, with the patient's columns and the result's PDF (NULL when it
 -- has none), only where the year of birth matches; in group order, then in the order within it.
 CREATE PROCEDURE [dbo].[sp_ViewResult]
-    @sampleid varchar(15),
+    @sampleid varchar(50),
     @age int
 AS
 BEGIN
@@ -80,7 +80,7 @@ END
 GO
 -- The PDF attached to one result of a sample.
 CREATE PROCEDURE [dbo].[sp_viewPdf]
-    @sampleID varchar(15),
+    @sampleID varchar(50),
     @maxetnghiem varchar(30)
 AS
 BEGIN

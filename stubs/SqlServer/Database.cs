@@ -1,3 +1,4 @@
+// The stand-in's database (part of stubs/SqlServer): SQLite with the schema's procedures and the T-SQL rewrite.
 using System.Globalization;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
@@ -209,27 +210,17 @@ public sealed class Database
         {
             case "bit":
             case "tinyint":
-            case "smallint":
             case "int":
-            case "bigint":
             case "datetime":
             case "varchar":
             case "nvarchar":
             case "varbinary":
                 return declared;
-            case "char":
-                return "varchar";
-            case "nchar":
-                return "nvarchar";
-            case "float":
-            case "real":
-                return "float";
         }
 
         return values.FirstOrDefault() switch
         {
-            long => values.All(v => (long)v is >= int.MinValue and <= int.MaxValue) ? "int" : "bigint",
-            double => "float",
+            long => "int",
             byte[] => "varbinary",
             _ => "nvarchar"
         };

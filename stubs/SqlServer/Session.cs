@@ -1,3 +1,4 @@
+// One client connection of the SQL Server stand-in (stubs/SqlServer): login, batches, RPCs, transactions.
 using System.Buffers.Binary;
 using System.Globalization;
 using System.Net.Sockets;

@@ -1,3 +1,4 @@
+// The TDS wire format of the SQL Server stand-in (stubs/SqlServer): packets, request reader, response writer.
 using System.Buffers.Binary;
 using System.Text;
 
@@ -106,24 +107,16 @@ public sealed class TdsReader
         switch (type)
         {
             case 0x1F: return null;
-            case 0x30: return (long)Byte();
-            case 0x32: return Byte() != 0;
-            case 0x34: return (long)BinaryPrimitives.ReadInt16LittleEndian(Take(2));
-            case 0x38: return (long)Int();
-            case 0x7F: return BinaryPrimitives.ReadInt64LittleEndian(Take(8));
-            case 0x3B: return (double)BinaryPrimitives.ReadSingleLittleEndian(Take(4));
-            case 0x3E: return BinaryPrimitives.ReadDoubleLittleEndian(Take(8));
-            case 0x3D: return DateTimeValue(Take(8));
             case 0x26: case 0x68: case 0x6D: case 0x6F:
             {
                 Byte();
                 var length = Byte();
                 return length == 0 ? null : FixedValue(type, Take(length));
             }
-            case 0xA5: case 0xAD: case 0xA7: case 0xAF: case 0xE7: case 0xEF:
+            case 0xA5: case 0xA7: case 0xE7:
             {
                 var maxLength = UShort();
-                if (type is 0xA7 or 0xAF or 0xE7 or 0xEF) Take(5);
+                if (type is 0xA7 or 0xE7) Take(5);
                 byte[] data;
                 if (maxLength == 0xFFFF)
                 {
@@ -137,10 +130,10 @@ public sealed class TdsReader
 
                 return Decode(type, data);
             }
-            case 0x22: case 0x23: case 0x63:
+            case 0x63:
             {
                 Int();
-                if (type != 0x22) Take(5);
+                Take(5);
                 var length = Int();
                 return Decode(type, length == -1 ? null : Take(length).ToArray());
             }
@@ -161,8 +154,8 @@ public sealed class TdsReader
 
     private static object Decode(byte type, byte[] data) => data == null ? null : type switch
     {
-        0xA5 or 0xAD or 0x22 => data,
-        0xA7 or 0xAF or 0x23 => Encoding.Latin1.GetString(data),
+        0xA5 => data,
+        0xA7 => Encoding.Latin1.GetString(data),
         _ => Encoding.Unicode.GetString(data)
     };
 
@@ -251,10 +244,7 @@ public sealed class TdsWriter
             {
                 case "bit": Byte(0x68).Byte(1); break;
                 case "tinyint": Byte(0x26).Byte(1); break;
-                case "smallint": Byte(0x26).Byte(2); break;
                 case "int": Byte(0x26).Byte(4); break;
-                case "bigint": Byte(0x26).Byte(8); break;
-                case "float": Byte(0x6D).Byte(8); break;
                 case "datetime": Byte(0x6F).Byte(8); break;
                 case "varbinary": Byte(0xA5).UShort(plp[i] ? 0xFFFF : 8000); break;
                 case "varchar": Byte(0xA7).UShort(plp[i] ? 0xFFFF : 8000).Bytes(Collation); break;
@@ -280,7 +270,7 @@ public sealed class TdsWriter
     {
         switch (type)
         {
-            case "bit": case "tinyint": case "smallint": case "int": case "bigint": case "float": case "datetime":
+            case "bit": case "tinyint": case "int": case "datetime":
                 if (value == null)
                 {
                     Byte(0);
@@ -291,10 +281,7 @@ public sealed class TdsWriter
                 {
                     "bit" => new[] { (byte)(Convert.ToInt64(value) != 0 ? 1 : 0) },
                     "tinyint" => new[] { Convert.ToByte(value) },
-                    "smallint" => BitConverter.GetBytes(Convert.ToInt16(value)),
                     "int" => BitConverter.GetBytes(Convert.ToInt32(value)),
-                    "bigint" => BitConverter.GetBytes(Convert.ToInt64(value)),
-                    "float" => BitConverter.GetBytes(Convert.ToDouble(value)),
                     _ => DateTimeBytes(value)
                 };
                 Byte((byte)data.Length).Bytes(data);

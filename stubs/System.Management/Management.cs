@@ -1,6 +1,6 @@
 // Plain stand-in for WMI (System.Management), which throws NotImplementedException under Mono:
 // only what ProductionKey calls, for Win32_BaseBoard.SerialNumber and Win32_Processor.ProcessorID,
-// read from this machine (/sys/class/dmi/id, /proc/cpuinfo, /etc/machine-id).
+// read from this machine where every user can read it (/etc/machine-id, /proc/cpuinfo).
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -30,11 +30,10 @@ namespace System.Management
             }
         }
 
-        /// <summary>The board's serial number, or the machine id where the board tells none.</summary>
+        /// <summary>The machine id, which every user reads alike (the board's serial is root's alone).</summary>
         private static string BoardSerialNumber()
         {
-            var serial = ReadFile("/sys/class/dmi/id/board_serial");
-            return serial.Length > 0 ? serial : ReadFile("/etc/machine-id");
+            return ReadFile("/etc/machine-id");
         }
 
         /// <summary>The processor's vendor and its CPUID signature (family, model, stepping).</summary>

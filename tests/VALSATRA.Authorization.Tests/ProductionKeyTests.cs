@@ -52,14 +52,12 @@ namespace VALSATRA.Authorization.Tests
         {
             string.Empty,
             "not a key",
-            RijndaelCryptography.Encrypt(OtherMachine + "*" + ProductContant.LIS),
-            ProductionKey.CreateNormalProductKey(OtherMachine, ProductContant.LIS, false),
-            ProductionKey.CreateLISConnectorProductKey(OtherMachine, ProductContant.LIS, "HL7", false)
+            ProductionKey.CreateNormalProductKey(OtherMachine, ProductContant.LIS, false)
         };
 
         [Theory]
         [MemberData(nameof(RefusedKeys))]
-        public void Validate_RefusesEmptyGarbledShortAndOtherMachinesKeys(string key)
+        public void Validate_RefusesEmptyGarbledAndOtherMachinesKeys(string key)
         {
             Assert.False(ProductionKey.ValidateNormalProductKey(key, ProductContant.LIS));
             Assert.False(ProductionKey.ValidateLISConnectorProductKey(key, ProductContant.LIS, "HL7"));

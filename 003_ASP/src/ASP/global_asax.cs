@@ -1,8 +1,7 @@
 namespace ASP {
 
     /// <summary>
-    /// The application class that the compiled views name; Global.asax makes the same class from
-    /// MvcApplication when the site starts.
+    /// The application class that the compiled views name.
     /// </summary>
     public class global_asax : VALSATRA.LISWeb.MvcApplication {
     }
