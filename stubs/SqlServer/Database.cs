@@ -1,5 +1,6 @@
 // The stand-in's database (part of stubs/SqlServer): SQLite with the schema's procedures and the T-SQL rewrite.
 using System.Globalization;
+using System.Text;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 
@@ -42,6 +43,11 @@ public sealed class Database
         RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
     private static readonly Regex ParameterPattern = new(@"(@\w+)\s+(\w+)", RegexOptions.IgnoreCase);
+
+    private static readonly Regex MergePattern = new(
+        @"\bMERGE\s+(?<table>\S+)\s+USING\s*\(\s*VALUES\s*(?<rows>.*?)\)\s*AS\s+(?<alias>\w+)\s*\((?<columns>[^)]*)\)\s*ON\s+1\s*=\s*0\s+"
+        + @"WHEN\s+NOT\s+MATCHED\s+THEN\s+INSERT\s*(?<insert>\([^)]*\))\s*VALUES\s*\((?<values>[^)]*)\)\s*OUTPUT\s+(?<output>.*?)\s+INTO\s+(?<into>\w+)\s*;",
+        RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
     private readonly string _connectionString;
 
@@ -156,8 +162,9 @@ public sealed class Database
 
     /// <summary>
     /// The light rewrite: [names], N'text', dbo., SET options, @@ROWCOUNT, scope_identity(),
-    /// getdate(), TOP(n), and in DDL identity, (max) and (NON)CLUSTERED. Parameter names are
-    /// made lower case, as T-SQL compares them without case.
+    /// getdate(), TOP(n), table variables, EF Core's batched insert (MERGE), and in DDL identity,
+    /// (max) and (NON)CLUSTERED. Parameter names are made lower case, as T-SQL compares them
+    /// without case.
     /// </summary>
     public static string ToSqlite(string tsql)
     {
@@ -171,6 +178,13 @@ public sealed class Database
         sql = Regex.Replace(sql, @"\bint\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)", "INTEGER", RegexOptions.IgnoreCase);
         sql = Regex.Replace(sql, @"\b(NON)?CLUSTERED\b|\(max\)", "", RegexOptions.IgnoreCase);
         sql = Regex.Replace(sql, @"@(\w+)", m => "@" + m.Groups[1].Value.ToLowerInvariant());
+        foreach (Match table in Regex.Matches(sql, @"\bDECLARE\s+@(\w+)\s+TABLE\b", RegexOptions.IgnoreCase))
+        {
+            sql = Regex.Replace(sql, "@" + table.Groups[1].Value + @"\b", table.Groups[1].Value);
+        }
+
+        sql = Regex.Replace(sql, @"\bDECLARE\s+(\w+)\s+TABLE\b", "DROP TABLE IF EXISTS temp.$1; CREATE TEMP TABLE $1", RegexOptions.IgnoreCase);
+        sql = MergePattern.Replace(sql, Merge);
         Match top;
         while ((top = Regex.Match(sql, @"\bTOP\s*\(\s*([^)]+?)\s*\)|\bTOP\s+(\d+)", RegexOptions.IgnoreCase)).Success)
         {
@@ -189,6 +203,28 @@ public sealed class Database
         }
 
         return sql;
+    }
+
+    /// <summary>
+    /// MERGE ... USING (VALUES rows) AS i (columns) ON 1=0 WHEN NOT MATCHED THEN INSERT ... OUTPUT
+    /// ... INTO a table variable: every row is inserted, so each becomes an INSERT, followed by an
+    /// INSERT of its OUTPUT columns, read from the row just inserted, into the table variable.
+    /// </summary>
+    private static string Merge(Match merge)
+    {
+        var table = merge.Groups["table"].Value;
+        var columns = merge.Groups["columns"].Value.Split(',');
+        var output = Regex.Replace(merge.Groups["output"].Value, @"\bINSERTED\.", table + ".", RegexOptions.IgnoreCase);
+        var text = new StringBuilder();
+        foreach (Match row in Regex.Matches(merge.Groups["rows"].Value, @"\(([^()]*)\)"))
+        {
+            var values = row.Groups[1].Value.Split(',').Select((value, i) => value.Trim() + " AS " + columns[i].Trim());
+            var source = $"(SELECT {string.Join(", ", values)}) AS {merge.Groups["alias"].Value}";
+            text.Append($"INSERT INTO {table} {merge.Groups["insert"].Value} SELECT {merge.Groups["values"].Value} FROM {source};\n");
+            text.Append($"INSERT INTO {merge.Groups["into"].Value} SELECT {output} FROM {table}, {source} WHERE {table}.rowid = last_insert_rowid();\n");
+        }
+
+        return text.ToString();
     }
 
     /// <summary>What SQLite stores for a value that came in a TDS request.</summary>

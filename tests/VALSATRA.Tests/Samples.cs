@@ -13,27 +13,17 @@ public static class Samples
 
     public static void Save(string code, int year, params TbKetqua[] results)
     {
-        using (var context = new Solnefen_webContext())
+        using var context = new Solnefen_webContext();
+        context.TbBenhnhans.Add(new TbBenhnhan
         {
-            context.TbBenhnhans.Add(new TbBenhnhan
-            {
-                Sampleid = SampleId(code),
-                Tenbenhnhan = "Trần Thị Mai",
-                Namsinh = year,
-                Gioitinh = "Nữ",
-                Intime = DateTime.Now
-            });
-            context.SaveChanges();
-        }
-
-        // One result a SaveChanges: EF Core sends four or more changes as MERGE, which the stand-in does not run.
-        foreach (var result in results)
-        {
-            using var context = new Solnefen_webContext();
-            result.Sampleid = SampleId(code);
-            context.TbKetquas.Add(result);
-            context.SaveChanges();
-        }
+            Sampleid = SampleId(code),
+            Tenbenhnhan = "Trần Thị Mai",
+            Namsinh = year,
+            Gioitinh = "Nữ",
+            Intime = DateTime.Now,
+            TbKetquas = results.ToList()
+        });
+        context.SaveChanges();
     }
 
     public static TbKetqua Result(string testCode, string group, int groupOrder, int order) => new()
