@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Installs what the project needs (Debian's Mono, fastcgi-mono-server4, nginx and chromium; the
-# browser scripts and playwright-core from npm; NuGet packages), builds every part, then starts
+# browser scripts and stylesheets and playwright-core from npm; NuGet packages), builds every part, then starts
 # the site with ./start.sh and runs all tests against it. "./build.sh build" stops after the build.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -19,6 +19,11 @@ scripts=005_VALSATRALISWeb/Content/Styles/js
 mkdir -p "$scripts"
 cp node_modules/jquery/dist/jquery.min.js "$scripts/jquery-1.11.1.min.js"
 cp node_modules/jquery-ui-dist/jquery-ui.js node_modules/magnific-popup/dist/jquery.magnific-popup.js stubs/move-top.js "$scripts/"
+cp node_modules/jquery.easing/jquery.easing.js "$scripts/easing.js"
+styles=005_VALSATRALISWeb/Content/Styles/css
+mkdir -p "$styles/jquery-ui-1.11.4.custom"
+cp node_modules/bootstrap/dist/css/bootstrap.css node_modules/magnific-popup/dist/magnific-popup.css "$styles/"
+cp -r node_modules/jquery-ui-dist/jquery-ui.css node_modules/jquery-ui-dist/images "$styles/jquery-ui-1.11.4.custom/"
 
 dotnet build VALSATRA.slnx
 

@@ -60,6 +60,10 @@ http {
     server {
         listen 127.0.0.1:8080;
         root $SITE;
+        charset utf-8;
+        location /images/ {
+            alias $SITE/Images/;
+        }
         location / {
             include /etc/nginx/fastcgi_params;
             fastcgi_param PATH_INFO "";
