@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Installs what the project needs (Debian's Mono, fastcgi-mono-server4, nginx and chromium; the
-# browser scripts and stylesheets and playwright-core from npm; NuGet packages), builds every part, then starts
-# the site with ./start.sh and runs all tests against it. "./build.sh build" stops after the build.
+# browser scripts and stylesheets and playwright-core from npm; NuGet packages), builds every part,
+# then starts the site with ./start.sh and runs all tests against it. "./build.sh build" stops
+# after the build.
 set -euo pipefail
 cd "$(dirname "$0")"
 
