@@ -1,6 +1,7 @@
 // The home page in a browser (Debian's chromium) against the running site (./start.sh): the layout,
 // the lookup form with its date picker set to today, the script's refusals, and the result pop-up
-// of a patient saved by APIResult.Entity.Example, read in Vietnamese; no file the pages ask for is missing.
+// of a patient saved by APIResult.Entity.Example, read in Vietnamese with its heading in view; no
+// file the pages ask for is missing.
 import { test } from 'node:test';
 import assert from 'node:assert/strict';
 import { execFileSync } from 'node:child_process';
@@ -60,6 +61,8 @@ test('home page: layout, date picker, refusals and the result pop-up', async () 
         assert.equal(popup.url(), `http://127.0.0.1:8080/ket-qua-xet-nghiem/${day}-${month}-${year}/${code}/1985`);
         await popup.waitForLoadState();
         assert.match(await popup.textContent('body'), /PHIẾU KẾT QUẢ XÉT NGHIỆM[\s\S]*Nguyễn Văn Bình/);
+        const heading = await popup.getByText('PHIẾU KẾT QUẢ XÉT NGHIỆM').boundingBox();
+        assert.ok(heading.y + heading.height <= await popup.evaluate(() => innerHeight), 'heading in the first screen');
         assert.deepEqual(errors, []);
         assert.deepEqual(missing, []);
     } finally {
