@@ -40,7 +40,7 @@ nohup dotnet "$ROOT/stubs/SqlServer/bin/SqlServer.dll" "$SITE/App_Data/Solnefen_
 echo $! >"$RUN/sqlserver.pid"
 wait_port 1433 sqlserver
 
-MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:9000 /printlog=true \
+nohup fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:9000 /printlog=true \
     >"$RUN/fastcgi.log" 2>&1 &
 echo $! >"$RUN/fastcgi.pid"
 wait_port 9000 fastcgi
