@@ -40,7 +40,7 @@ public class MailTests
     }
 
     [Fact]
-    public async Task SendMailToUs_WithABadAddress_SendsNothing_AndReturnsToContactUs()
+    public async Task SendMailToUs_WithABadAddressOrNoMailServer_AnswersAnError_AndSendsNothing()
     {
         var listener = new TcpListener(IPAddress.Loopback, 2525);
         listener.Start();
@@ -48,13 +48,15 @@ public class MailTests
         {
             var response = await Send("not-an-address");
 
-            Assert.Equal("/Company/ContactUs", response.Headers.Location?.OriginalString);
+            Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
             Assert.False(listener.Pending());
         }
         finally
         {
             listener.Stop();
         }
+
+        Assert.Equal(HttpStatusCode.InternalServerError, (await Send("lan@example.com")).StatusCode);
     }
 
     /// <summary>Takes one message as an SMTP server would; gives the commands and the decoded text.</summary>

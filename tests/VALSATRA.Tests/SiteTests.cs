@@ -23,7 +23,7 @@ public class SiteTests
     private static string LookupPath(string code, int year) => $"ket-qua-xet-nghiem/{Samples.TestDate:dd-MM-yyyy}/{code}/{year}";
 
     [Fact]
-    public async Task Lookup_ShowsPatientAndTestsInGroupOrder_WithAbnormalBoldAndPdfLink()
+    public async Task Lookup_ShowsPatientAndTestsInGroupOrder_WithAbnormalBoldAndPdfLink_ToManyVisitorsAtOnce()
     {
         var code = Samples.NewCode();
         var glucose = Samples.Result("GLU", "Sinh hóa", 2, 1);
@@ -44,6 +44,10 @@ public class SiteTests
         Assert.Contains("<td class=\"left\">Test HGB</td>", page);
         Assert.Contains($"<td class=\"batthuong\">\r\n                                    <a href=\"/file/download/{Samples.SampleId(code)}/GLU\"", page);
         Assert.Contains("<label>Result HGB</label>", page);
+
+        var visitors = Enumerable.Range(0, 10).Select(_ => new HttpClient { BaseAddress = Client.BaseAddress });
+        var pages = await Task.WhenAll(visitors.Select(visitor => visitor.GetStringAsync(LookupPath(code, 1975))));
+        Assert.All(pages, sameTime => Assert.Contains(Samples.SampleId(code), sameTime));
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Data.SqlClient;
 
@@ -5,6 +6,8 @@ namespace VALSATRA.LISWeb.Configuration
 {
     public  class SqlDataConfiguration
     {
+        // One connection a thread: requests that run at the same time never share one.
+        [ThreadStatic]
         private static SqlConnection _connection = null;
         private static readonly object PadLock = new object();
         public static SqlConnection GetConnection()

@@ -17,20 +17,16 @@ namespace VALSATRA.LISWeb.Services.Company
         /// <param name="message">The message of contact email</param>
         public void ContactUs(string name, string email, string subject, string message)
         {
-            try
+            using (var mail = new MailMessage())
+            using (var smtpServer = new SmtpClient(WebAppSettings.EmailSmtp))
             {
-                var mail = new MailMessage();
-                var smtpServer = new SmtpClient(WebAppSettings.EmailSmtp);
                 smtpServer.Credentials = new NetworkCredential(WebAppSettings.CompanyEmail, WebAppSettings.CompanyEmailPassword);
                 smtpServer.Port = WebAppSettings.EmailPort;
-                mail.From = new MailAddress(email);
+                mail.From = new MailAddress(email, name);
                 mail.To.Add(WebAppSettings.CompanyEmail);
                 mail.Subject = subject;
                 mail.Body = message;
                 smtpServer.Send(mail);
-            }
-            catch (Exception)
-            {
             }
         }
     }

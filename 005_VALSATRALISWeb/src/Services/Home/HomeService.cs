@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -36,6 +37,10 @@ namespace VALSATRA.LISWeb.Services.Home
                     PdfResult = row["pdfresult"] != DBNull.Value ? Convert.ToBase64String((byte[])row["pdfresult"]) : null,
                     PdfData = row["pdfresult"] != DBNull.Value ? (byte[])row["pdfresult"] : null
                 };
+            }
+            catch (SqlException)
+            {
+                throw;
             }
             catch
             {
@@ -99,6 +104,10 @@ namespace VALSATRA.LISWeb.Services.Home
                     });
                 dto.TestResults = testGroups.ToList();
                 return dto;
+            }
+            catch (SqlException)
+            {
+                throw;
             }
             catch
             {
