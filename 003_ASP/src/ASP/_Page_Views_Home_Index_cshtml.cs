@@ -190,12 +190,14 @@ WriteLiteral(" type=\"text/javascript\"");
 // fits as one path segment, e.g. 05/03/2024 becomes /ket-qua-xet-nghiem/05-03-2024/123/1990. The
 // popup is centred in the opener. With innerWidth 1280 and width 1025, left is 127.5, and height
 // equals the opener's inner height. If window.open returns null, a blocked-popup alert is shown
-// instead. Each successful open adds another resize listener on the opener, which keeps the popup
-// at width 1025 and the opener's height until it closes. Enter submits only from the code field.
+// instead. Each successful open replaces the opener's one resize listener, which keeps the popup
+// at width 1025 and the opener's height, and removes itself at the first resize after the popup
+// closes. Enter submits only from the code field.
 WriteLiteral(">\r\n        $(document).ready(function () {\r\n" +
 "            $('#txtTestingDate').datepicker({ dateFormat: 'dd/mm/yy' });\r\n" +
 "            $('#txtTestingDate').datepicker('setDate', new Date());\r\n" +
 "\r\n" +
+"            var resizeListener = null;\r\n" +
 "            function openResizableWindow(url, windowTitle, windowWidth, windowHeight) {\r\n" +
 "                var windowLeft = (window.innerWidth - windowWidth) / 2;\r\n" +
 "                var windowTop = (window.innerHeight - windowHeight) / 2;\r\n" +
@@ -204,11 +206,15 @@ WriteLiteral(">\r\n        $(document).ready(function () {\r\n" +
 "                if (mywindow) {\r\n" +
 "                    mywindow.focus();\r\n" +
 "\r\n" +
-"                    window.addEventListener('resize', function () {\r\n" +
+"                    window.removeEventListener('resize', resizeListener);\r\n" +
+"                    resizeListener = function () {\r\n" +
 "                        if (!mywindow.closed) {\r\n" +
 "                            mywindow.resizeTo(windowWidth, window.innerHeight);\r\n" +
+"                        } else {\r\n" +
+"                            window.removeEventListener('resize', resizeListener);\r\n" +
 "                        }\r\n" +
-"                    });\r\n" +
+"                    };\r\n" +
+"                    window.addEventListener('resize', resizeListener);\r\n" +
 "                } else {\r\n" +
 "                    alert(\"Trình duyệt của bạn đã chặn cửa sổ popup. Vui lòng cấp quyền cho trình duyệt để hiển thị cửa sổ.\");\r\n" +
 "                }\r\n" +
