@@ -16,12 +16,12 @@ if [ -n "$missing" ]; then
 fi
 
 npm ci --no-audit --no-fund
-scripts=005_VALSATRALISWeb/Content/Styles/js
+scripts=VALSATRA.LISWeb/Content/Styles/js
 mkdir -p "$scripts"
 cp node_modules/jquery/dist/jquery.min.js "$scripts/jquery-1.11.1.min.js"
 cp node_modules/jquery-ui-dist/jquery-ui.js node_modules/magnific-popup/dist/jquery.magnific-popup.js stubs/move-top.js "$scripts/"
 cp node_modules/jquery.easing/jquery.easing.js "$scripts/easing.js"
-styles=005_VALSATRALISWeb/Content/Styles/css
+styles=VALSATRA.LISWeb/Content/Styles/css
 mkdir -p "$styles/jquery-ui-1.11.4.custom"
 cp node_modules/bootstrap/dist/css/bootstrap.css node_modules/magnific-popup/dist/magnific-popup.css "$styles/"
 cp -r node_modules/jquery-ui-dist/jquery-ui.css node_modules/jquery-ui-dist/images "$styles/jquery-ui-1.11.4.custom/"

@@ -5,7 +5,7 @@
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 RUN="$ROOT/.run"
-SITE="$ROOT/005_VALSATRALISWeb"
+SITE="$ROOT/VALSATRA.LISWeb"
 
 stop() {
     [ -f "$RUN/nginx.pid" ] && nginx -p "$RUN" -c "$RUN/nginx.conf" -s stop 2>/dev/null || true
