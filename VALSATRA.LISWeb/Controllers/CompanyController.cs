@@ -26,7 +26,7 @@ namespace VALSATRA.LISWeb.Controllers
         }
         public ActionResult ContactUs()
         {
-            ViewBag.ShortTitle = "DEMO CLINIC - Liên Hệ";
+            ViewBag.ShortTitle = PageTitleContant.ContactUsFullName;
             return View("~/Views/Company/ContactUs.cshtml");
         }
 
